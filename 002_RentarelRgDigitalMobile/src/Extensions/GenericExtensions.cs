@@ -1,0 +1,24 @@
+namespace Rentarel.RgDigital.Mobile.Extensions
+{
+    using Newtonsoft.Json;
+
+    public static class GenericExtensions
+    {
+        /// <summary>
+        /// The class constraint keeps value types out. Indented output applies only when idented is
+        /// true; the default gives compact JSON.
+        /// </summary>
+        public static string ToJson<T>(this T @this, bool idented = false) where T : class
+        {
+            return JsonConvert.SerializeObject(@this, idented ? Formatting.Indented : Formatting.None);
+        }
+
+        /// <summary>
+        /// Newtonsoft returns null for the JSON literal null, so callers must handle a null result.
+        /// </summary>
+        public static T ParseJson<T>(this string json) where T : class
+        {
+            return JsonConvert.DeserializeObject<T>(json);
+        }
+    }
+}
