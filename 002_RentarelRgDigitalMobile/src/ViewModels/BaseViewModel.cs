@@ -1,3 +1,5 @@
+using MvvmHelpers;
+
 namespace Rentarel.RgDigital.Mobile.ViewModels
 {
     /// <summary>

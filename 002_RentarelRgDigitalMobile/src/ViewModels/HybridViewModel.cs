@@ -8,7 +8,6 @@ using Rentarel.RgDigital.Mobile.Models;
 using Rentarel.RgDigital.Mobile.Extensions;
 using System.Windows.Input;
 using Newtonsoft.Json;
-using Rentarel.RgDigital.Mobile.Api.AppCenter;
 using ZXing.Net.Mobile.Forms;
 using ZXing.Mobile;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using Plugin.CameraView.Abstractions;
-using Rentarel.RgDigital.Mobile.Helpers.EventHandlers;
 using Rentarel.RgDigital.Mobile.ViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -1,10 +1,6 @@
 using System;
-using ImageEditor;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Rentarel.RgDigital.Mobile.Abstractions;
-using Rentarel.RgDigital.Mobile.CustomControls;
-using Rentarel.RgDigital.Mobile.DependencyServices;
 using static Rentarel.RgDigital.Mobile.Util.BaseUrl;
 using Rentarel.RgDigital.Mobile.ViewModels;
 using Xamarin.Forms;
