@@ -12,6 +12,7 @@ namespace Stubs
         private readonly Thread thread;
         private readonly Action<Exception> crashed;
         private volatile bool running;
+        private readonly int busyWorkersAtStart = BusyWorkers();
         private long lastDone = DateTime.UtcNow.Ticks;
 
         public MainLoop(Action<Exception> crashed)
@@ -29,11 +30,25 @@ namespace Stubs
 
         public override SynchronizationContext CreateCopy() => this;
 
-        /// <summary>Returns once the loop has had nothing to do for the quiet time.</summary>
+        /// <summary>
+        /// Returns once the loop, and the thread pool that work started on it runs on, have had
+        /// nothing to do for the quiet time.
+        /// </summary>
         public void Settle(int quietMilliseconds = 400)
         {
             while (running || queue.Count > 0 || DateTime.UtcNow.Ticks - Interlocked.Read(ref lastDone) < quietMilliseconds * TimeSpan.TicksPerMillisecond)
+            {
+                if (BusyWorkers() > busyWorkersAtStart)
+                    Interlocked.Exchange(ref lastDone, DateTime.UtcNow.Ticks);
                 Thread.Sleep(20);
+            }
+        }
+
+        private static int BusyWorkers()
+        {
+            ThreadPool.GetMaxThreads(out var max, out _);
+            ThreadPool.GetAvailableThreads(out var available, out _);
+            return max - available;
         }
 
         private void Run()

@@ -56,7 +56,7 @@ namespace Stubs
                         Offline = true;
                         break;
                     case "--camera":
-                        DeviceState.Camera = File.ReadAllBytes(args[++i]);
+                        DeviceState.Camera = Picture(args[++i]) ?? throw new ArgumentException($"{args[i]} is not a picture");
                         break;
                     default:
                         throw new ArgumentException($"unknown option {args[i]}");
@@ -109,8 +109,11 @@ namespace Stubs
                     loop.Post(() => Application.Current.MainPage.SendBackButtonPressed());
                     break;
                 case "camera" when words.Length == 2:
-                    var picture = File.ReadAllBytes(words[1]);
-                    loop.Post(() => DeviceState.Camera = picture);
+                    var picture = Picture(words[1]);
+                    if (picture == null)
+                        Print($"phone: {words[1]} is not a picture");
+                    else
+                        loop.Post(() => DeviceState.Camera = picture);
                     break;
                 case "offline":
                 case "online":
@@ -209,6 +212,14 @@ namespace Stubs
                         tap.SendTapped(view);
                     break;
             }
+        }
+
+        /// <summary>The file's bytes when it holds a PNG or JPEG picture, else null.</summary>
+        private static byte[] Picture(string file)
+        {
+            var bytes = File.ReadAllBytes(file);
+            using (var codec = SKCodec.Create(new SKMemoryStream(bytes)))
+                return codec == null ? null : bytes;
         }
 
         /// <summary>What the camera sees when the phone is started without --camera.</summary>
