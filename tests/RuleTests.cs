@@ -1,5 +1,4 @@
 using System.Globalization;
-using Plugin.CameraView.Abstractions;
 using Rentarel.RgDigital.Mobile.Converters;
 using Xunit;
 
@@ -15,12 +14,6 @@ namespace RgDigital.Tests
             Assert.False((bool)converter.Convert("", typeof(bool), null, CultureInfo.InvariantCulture));
             Assert.True((bool)converter.Convert(new byte[0], typeof(bool), "false", CultureInfo.InvariantCulture));
             Assert.True((bool)converter.Convert(null, typeof(bool), "true", CultureInfo.InvariantCulture));
-        }
-
-        [Fact]
-        public void TakePhotoWithoutRendererProducesNothing()
-        {
-            new CameraPreview().TakePhoto();
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the phone: it does what Forms.Init and the platform head do (platform services,
 // the main loop, the platform's ICloseApp, `new App()`, the back button, Appearing and
 // Disappearing), attaches the renderers to the page on top, and keeps the device's state
-// (camera picture, network, permission answers, saved preferences). shared/PHONE.md tells how a
+// (camera picture, network, permission answers, saved preferences). README.md tells how a
 // person uses it; the tests drive it the same way.
 using System;
 using System.Collections.Generic;

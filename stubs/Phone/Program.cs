@@ -1,4 +1,4 @@
-// The stand-in phone's console (shared/PHONE.md): options start it, each line typed on standard
+// The stand-in phone's console (README.md): options start it, each line typed on standard
 // input is taken once the app has settled, and the phone turns off at the end of input or when
 // the app closes itself.
 using System;
