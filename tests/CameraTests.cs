@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using Rentarel.RgDigital.Mobile.Views;
 using Xunit;
 
@@ -79,7 +80,7 @@ namespace RgDigital.Tests
 
             var answer = Enter($"camera {QrCodePicture("Olá, RG")}");
 
-            Assert.Contains("web: js cb('Olá, RG');", answer);
+            Assert.Single(Regex.Matches(answer, Regex.Escape("web: js cb('Olá, RG');")));
             Assert.IsType<MainView>(Navigation.CurrentPage);
         }
     }

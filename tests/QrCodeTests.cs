@@ -1,5 +1,5 @@
 using System;
-using System.Linq;
+using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using Rentarel.RgDigital.Mobile.Util;
@@ -14,19 +14,34 @@ namespace RgDigital.Tests
         public void ObtemQrCodeAnswersTheDynamicCodeAndReusesIt()
         {
             var key = CryptoUtil.GenerateSymmetricKey(256);
-            var printed = $"256~{Base64Util.GetUrlCompatibleCode(Convert.ToBase64String(CryptoUtil.Encrypt(Convert.FromBase64String(key), true, false)))}~MENSAGEM";
+            var printed = $"256~{Base64Util.GetUrlCompatibleCode(Convert.ToBase64String(IssuerEncrypt(Convert.FromBase64String(key), false)))}~MENSAGEM";
             Start("--pref", "state=PB");
             var counter = TotpUtil.GetTimeCounter(DateTime.UtcNow, 30);
 
+            Assert.Equal("web: js window.qrCodeCallback('');", Enter(Message("obtemQrCode", "")).Trim());
             var first = Enter(Message("obtemQrCode", $"{{\"QrCodeImpresso\":\"{printed}\"}}"));
             var second = Enter(Message("obtemQrCode", ""));
 
             var answer = Regex.Match(first, @"web: js window\.qrCodeCallback\('(.*)\|(.*)'\);");
             Assert.Equal(printed, answer.Groups[1].Value);
             var decrypted = CryptoUtil.DecryptSymmetric(Base64Util.GetCodeFromUrlCompatibleFormat(answer.Groups[2].Value), key, 256);
-            Assert.Contains(decrypted, new[] { counter, counter + 1 }.Select(ct => Encoding.UTF8.GetString(BitConverter.GetBytes(ct))));
+            Assert.Contains(BitConverter.ToUInt64(Encoding.GetEncoding("ISO-8859-1").GetBytes(decrypted)), new[] { counter, counter + 1 });
             Assert.Contains(answer.Value, second);
             Assert.Contains(TimeSpan.FromSeconds(300), Phone.Timers);
+        }
+
+        /// <summary>Encrypts with the issuer's private key, which the app doesn't hold.</summary>
+        internal static byte[] IssuerEncrypt(byte[] data, bool isPublicSafety)
+        {
+            using (var rsa = IssuerKey(isPublicSafety))
+                return rsa.PrivateEncryption(data);
+        }
+
+        internal static RSAEncryption IssuerKey(bool isPublicSafety)
+        {
+            var rsa = new RSAEncryption();
+            rsa.LoadPrivateFromXml(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Keys", isPublicSafety ? "validationkey_priv.xml" : "validation_rgdigital_priv.xml")));
+            return rsa;
         }
     }
 
@@ -35,12 +50,14 @@ namespace RgDigital.Tests
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
-        public void EachKeyPairDecryptsWhatTheOtherKeyEncrypts(bool isPublicSafety)
+        public void AppKeysAnswerTheIssuerAndHoldNoPrivateKey(bool isPublicSafety)
         {
             var data = Encoding.UTF8.GetBytes("RG Digital");
 
-            Assert.Equal(data, CryptoUtil.Decrypt(CryptoUtil.Encrypt(data, true, isPublicSafety), true, isPublicSafety));
-            Assert.Equal(data, CryptoUtil.Decrypt(CryptoUtil.Encrypt(data, false, isPublicSafety), false, isPublicSafety));
+            Assert.Equal(data, CryptoUtil.Decrypt(QrCodeTests.IssuerEncrypt(data, isPublicSafety), true, isPublicSafety));
+            using (var issuer = QrCodeTests.IssuerKey(isPublicSafety))
+                Assert.Equal(data, issuer.PrivateDecryption(CryptoUtil.Encrypt(data, false, isPublicSafety)));
+            Assert.Throws<ArgumentNullException>(() => CryptoUtil.GetPrivateKeyStream(isPublicSafety));
         }
 
         [Fact]

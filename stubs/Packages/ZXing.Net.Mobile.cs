@@ -1,7 +1,9 @@
 // Stand-in for ZXing.Net.Mobile.Forms and ZXing.Mobile (not served here): a scanner page that,
-// while on screen, reads each picture the device camera sees (stubs/Packages/DeviceState.cs)
-// with the served ZXing.Net and raises OnScanResult when it finds a code.
+// while on screen and scanning, reads each picture the device camera sees
+// (stubs/Packages/DeviceState.cs) with the served ZXing.Net and raises OnScanResult, off the main
+// thread, for each frame in which it finds a code.
 using System;
+using System.Threading.Tasks;
 using SkiaSharp;
 using Stubs;
 using Xamarin.Forms;
@@ -18,9 +20,12 @@ namespace ZXing.Net.Mobile.Forms
 {
     public class ZXingScannerPage : ContentPage
     {
-        private bool scanning;
+        // A picture stays in view for this many frames, each read while scanning goes on.
+        private const int FramesPerPicture = 3;
 
         public event Action<Result> OnScanResult;
+
+        public bool IsScanning { get; set; }
 
         public ZXingScannerPage(MobileBarcodeScanningOptions options, View customOverlay)
         {
@@ -30,29 +35,33 @@ namespace ZXing.Net.Mobile.Forms
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            scanning = true;
+            IsScanning = true;
             DeviceState.CameraChanged += ScanFrame;
             ScanFrame();
         }
 
         protected override void OnDisappearing()
         {
-            scanning = false;
+            IsScanning = false;
             DeviceState.CameraChanged -= ScanFrame;
             base.OnDisappearing();
         }
 
-        // The frame is read on the main loop after the current work, as a camera's frames come
-        // after the page is shown.
-        private void ScanFrame() => Device.BeginInvokeOnMainThread(() =>
+        // The frames are read on the scanner's own thread, after the current work on the main
+        // loop, as a camera's frames come after the page is shown.
+        private void ScanFrame() => Device.BeginInvokeOnMainThread(() => Task.Run(() =>
         {
-            var result = scanning ? Decode(DeviceState.Camera) : null;
-            if (result == null)
-                return;
+            var picture = DeviceState.Camera;
+            for (int frame = 0; frame < FramesPerPicture && IsScanning; frame++)
+            {
+                var result = Decode(picture);
+                if (result == null)
+                    return;
 
-            DeviceState.Print($"scanner: {result.Text}");
-            OnScanResult?.Invoke(result);
-        });
+                DeviceState.Print($"scanner: {result.Text}");
+                OnScanResult?.Invoke(result);
+            }
+        }));
 
         private static Result Decode(byte[] picture)
         {

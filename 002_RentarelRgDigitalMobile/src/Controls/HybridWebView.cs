@@ -93,9 +93,9 @@ namespace Rentarel.RgDigital.Mobile.Controls
 
         public void Cleanup()
         {
-            // Assigning through the indexer while iterating Keys changes the dictionary during
-            // enumeration.
-            foreach (var key in actions.Keys)
+            // Iterates a copy of the keys, since assigning through the indexer may invalidate an
+            // enumerator over Keys.
+            foreach (var key in new List<string>(actions.Keys))
                 actions[key] = null;
 
             actions.Clear();

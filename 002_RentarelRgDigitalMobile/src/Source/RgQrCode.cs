@@ -19,7 +19,7 @@ namespace Rentarel.RgDigital.Mobile.Source
             var (dtInicial, dtFinal) = TotpUtil.GetTimeIntervalFromCt(currentCt, 30);
             model.TimeCtInicial = dtInicial;
             model.TimeCtFinal = dtFinal;
-            var ctEncrypted = CryptoUtil.EncryptSymmetric(System.Text.Encoding.UTF8.GetString(BitConverter.GetBytes(currentCt)), key, versao);
+            var ctEncrypted = CryptoUtil.EncryptSymmetric(System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(BitConverter.GetBytes(currentCt)), key, versao);
             var ctEncryptedB64UrlCompatible = Base64Util.GetUrlCompatibleCode(ctEncrypted);
             model.QrCodeDinamico = $"{code}{TotpUtil.TotpChar}{ctEncryptedB64UrlCompatible}";
             return model;

@@ -217,6 +217,8 @@ namespace Rentarel.RgDigital.Mobile.ViewModels
 					// The scanner page is popped before the scanned text is returned to the page.
 					zxing.OnScanResult += (result) =>
 					{
+						// Stops reading frames, so only the first result pops and answers.
+						zxing.IsScanning = false;
 						Device.BeginInvokeOnMainThread(async () =>
 						{
 							await Navigation.PopAsync();
@@ -234,8 +236,8 @@ namespace Rentarel.RgDigital.Mobile.ViewModels
 			carteiraQrCodeModel = engine.GenerateModel(carteiraQrCodeModel.QrCodeImpresso);
 			this.qrCode = carteiraQrCodeModel.QrCodeDinamico;
 			var task = Task.Run(() => {
-				// The timer callback returns true, so it keeps regenerating every five minutes for
-				// as long as it runs.
+				// The timer keeps regenerating every five minutes while this view model's page is
+				// still on the navigation stack.
 				Device.StartTimer(TimeSpan.FromSeconds(intervalQrCode), () =>
 				{
 					carteiraQrCodeModel = engine.GenerateModel(carteiraQrCodeModel.QrCodeImpresso);
@@ -244,7 +246,7 @@ namespace Rentarel.RgDigital.Mobile.ViewModels
 					{
 						this.qrCode = carteiraQrCodeModel.QrCodeDinamico;
 					}
-					return true;
+					return Navigation.NavigationStack.Count > 0;
 				});
 			});
 		}
@@ -257,9 +259,9 @@ namespace Rentarel.RgDigital.Mobile.ViewModels
 				if(!string.IsNullOrWhiteSpace(param))
 					carteiraQrCodeModel = JsonConvert.DeserializeObject<CarteiraQrCodeModel>(param);
 
-				// Generation and the timer start only while no code exists, so later calls reuse
-				// the current value.
-				if(string.IsNullOrWhiteSpace(qrCode))
+				// Generation and the timer start only while no code exists and a printed code is
+				// given, so later calls reuse the current value.
+				if(string.IsNullOrWhiteSpace(qrCode) && !string.IsNullOrWhiteSpace(carteiraQrCodeModel?.QrCodeImpresso))
 					GeraQrCode(carteiraQrCodeModel);
 
 				Device.BeginInvokeOnMainThread(() =>
