@@ -1,9 +1,8 @@
 // Stand-in for ZXing.Net.Mobile.Forms and ZXing.Mobile (not served here): a scanner page that,
 // while on screen and scanning, reads each picture the device camera sees
-// (stubs/Packages/DeviceState.cs) with the served ZXing.Net and raises OnScanResult, off the main
-// thread, for each frame in which it finds a code.
+// (stubs/Packages/DeviceState.cs) with the served ZXing.Net and raises OnScanResult for each
+// frame in which it finds a code.
 using System;
-using System.Threading.Tasks;
 using SkiaSharp;
 using Stubs;
 using Xamarin.Forms;
@@ -20,7 +19,7 @@ namespace ZXing.Net.Mobile.Forms
 {
     public class ZXingScannerPage : ContentPage
     {
-        // A picture stays in view for this many frames, each read while scanning goes on.
+        // A picture stays in view for this many frames, each giving its code while scanning goes on.
         private const int FramesPerPicture = 3;
 
         public event Action<Result> OnScanResult;
@@ -47,21 +46,17 @@ namespace ZXing.Net.Mobile.Forms
             base.OnDisappearing();
         }
 
-        // The frames are read on the scanner's own thread, after the current work on the main
-        // loop, as a camera's frames come after the page is shown.
-        private void ScanFrame() => Device.BeginInvokeOnMainThread(() => Task.Run(() =>
+        // The frames are read on the main loop after the current work, as a camera's frames come
+        // after the page is shown.
+        private void ScanFrame() => Device.BeginInvokeOnMainThread(() =>
         {
-            var picture = DeviceState.Camera;
-            for (int frame = 0; frame < FramesPerPicture && IsScanning; frame++)
+            var result = Decode(DeviceState.Camera);
+            for (int frame = 0; result != null && frame < FramesPerPicture && IsScanning; frame++)
             {
-                var result = Decode(picture);
-                if (result == null)
-                    return;
-
                 DeviceState.Print($"scanner: {result.Text}");
                 OnScanResult?.Invoke(result);
             }
-        }));
+        });
 
         private static Result Decode(byte[] picture)
         {
