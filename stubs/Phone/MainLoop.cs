@@ -31,14 +31,14 @@ namespace Stubs
         public override SynchronizationContext CreateCopy() => this;
 
         /// <summary>
-        /// Returns once the loop, and the thread pool that work started on it runs on, have had
-        /// nothing to do for the quiet time.
+        /// Returns once the loop, and the thread pool that work started on it runs on (running or
+        /// still queued), have had nothing to do for the quiet time.
         /// </summary>
         public void Settle(int quietMilliseconds = 400)
         {
             while (running || queue.Count > 0 || DateTime.UtcNow.Ticks - Interlocked.Read(ref lastDone) < quietMilliseconds * TimeSpan.TicksPerMillisecond)
             {
-                if (BusyWorkers() > busyWorkersAtStart)
+                if (BusyWorkers() > busyWorkersAtStart || ThreadPool.PendingWorkItemCount > 0)
                     Interlocked.Exchange(ref lastDone, DateTime.UtcNow.Ticks);
                 Thread.Sleep(20);
             }
