@@ -15,11 +15,9 @@ namespace Rentarel.RgDigital.Mobile.Converters
         {
             // The lambda creates a new MemoryStream each time the image source asks for one, so
             // the same bytes can be reloaded.
-            var image = value != null ?
+            return value != null ?
                 ImageSource.FromStream(() => new MemoryStream(value as byte[])) :
                 ImageSource.FromFile("multibiometrics_user");
-
-            return image;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -10,10 +10,7 @@ namespace Rentarel.RgDigital.Mobile.Source
         public CarteiraQrCodeModel GenerateModel(string qrCode)
         {
             var model = new CarteiraQrCodeModel() { QrCodeImpresso = qrCode };
-            var code = qrCode;
-            var decomposicao = CryptoUtil.Decompose(code);
-            int versao = decomposicao.versao;
-            string codigoCriptografado = decomposicao.codigoCriptografado;
+            var (versao, codigoCriptografado, _) = CryptoUtil.Decompose(qrCode);
             var key = Convert.ToBase64String(CryptoUtil.Decrypt(Convert.FromBase64String(Base64Util.GetCodeFromUrlCompatibleFormat(codigoCriptografado)), true, false));
             var currentCt = TotpUtil.GetTimeCounter(DateTime.UtcNow, 30);
             var (dtInicial, dtFinal) = TotpUtil.GetTimeIntervalFromCt(currentCt, 30);
@@ -21,7 +18,7 @@ namespace Rentarel.RgDigital.Mobile.Source
             model.TimeCtFinal = dtFinal;
             var ctEncrypted = CryptoUtil.EncryptSymmetric(System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(BitConverter.GetBytes(currentCt)), key, versao);
             var ctEncryptedB64UrlCompatible = Base64Util.GetUrlCompatibleCode(ctEncrypted);
-            model.QrCodeDinamico = $"{code}{TotpUtil.TotpChar}{ctEncryptedB64UrlCompatible}";
+            model.QrCodeDinamico = $"{qrCode}{TotpUtil.TotpChar}{ctEncryptedB64UrlCompatible}";
             return model;
         }
 

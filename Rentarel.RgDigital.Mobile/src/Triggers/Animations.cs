@@ -20,12 +20,11 @@ namespace Rentarel.RgDigital.Mobile.Triggers
         public bool Visible { get; set; }
         protected async override void Invoke(VisualElement sender)
         {
-            var el = (StackLayout)sender;
             int translate = Visible ? 0 : -20;
             int opacity = Visible ? 1 : 0;
             await Task.WhenAll(
-             el.TranslateTo(0, translate, 300, Easing.CubicOut),
-             el.FadeTo(opacity, 300, Easing.CubicOut));
+             sender.TranslateTo(0, translate, 300, Easing.CubicOut),
+             sender.FadeTo(opacity, 300, Easing.CubicOut));
 
         }
     }
@@ -35,9 +34,8 @@ namespace Rentarel.RgDigital.Mobile.Triggers
         public bool Visible { get; set; }
         protected override void Invoke(VisualElement sender)
         {
-            var el = sender as Frame;
             int translate = Visible ? 0 : 100;
-            el.TranslateTo(0, translate, 300, Easing.CubicInOut);
+            sender.TranslateTo(0, translate, 300, Easing.CubicInOut);
         }
     }
 

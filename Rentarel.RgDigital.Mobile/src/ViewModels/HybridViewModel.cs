@@ -176,7 +176,7 @@ namespace Rentarel.RgDigital.Mobile.ViewModels
 					{
 						// On iOS the picture is re-encoded as JPEG at quality 80 before being
 						// sent.
-						if (Device.RuntimePlatform == "iOS")
+						if (Device.RuntimePlatform == Device.iOS)
 						{
 							using (var image = await CrossImageEdit.Current
 							.CreateImageAsync(e.Picture))
@@ -235,7 +235,7 @@ namespace Rentarel.RgDigital.Mobile.ViewModels
 			// from it.
 			carteiraQrCodeModel = engine.GenerateModel(carteiraQrCodeModel.QrCodeImpresso);
 			this.qrCode = carteiraQrCodeModel.QrCodeDinamico;
-			var task = Task.Run(() => {
+			Task.Run(() => {
 				// The timer keeps regenerating every five minutes while this view model's page is
 				// still on the navigation stack.
 				Device.StartTimer(TimeSpan.FromSeconds(intervalQrCode), () =>
