@@ -4,7 +4,7 @@ namespace Rentarel.RgDigital.Mobile.Extensions
 
     public static class DateTimeExtensions
     {
-        public const string DefautlDateFormat = "dd/MM/yyyy";
+        public const string DefaultDateFormat = "dd/MM/yyyy";
 
         /// <summary>
         /// The DateTimeOffset cast treats Unspecified and Local kinds as local time, so the result

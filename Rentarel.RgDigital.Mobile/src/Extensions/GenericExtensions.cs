@@ -5,12 +5,12 @@ namespace Rentarel.RgDigital.Mobile.Extensions
     public static class GenericExtensions
     {
         /// <summary>
-        /// The class constraint keeps value types out. Indented output applies only when idented is
+        /// The class constraint keeps value types out. Indented output applies only when indented is
         /// true; the default gives compact JSON.
         /// </summary>
-        public static string ToJson<T>(this T @this, bool idented = false) where T : class
+        public static string ToJson<T>(this T @this, bool indented = false) where T : class
         {
-            return JsonConvert.SerializeObject(@this, idented ? Formatting.Indented : Formatting.None);
+            return JsonConvert.SerializeObject(@this, indented ? Formatting.Indented : Formatting.None);
         }
 
         /// <summary>

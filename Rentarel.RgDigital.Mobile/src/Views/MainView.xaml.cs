@@ -32,12 +32,12 @@ namespace Rentarel.RgDigital.Mobile.Views
             // Cleanup runs before the view model gets HybridView.
             HybridView.Cleanup();
 
-            string BaseUrl;
-            // When no state is saved or it has no entry, TryGetValue leaves BaseUrl null and the
+            string baseUrl;
+            // When no state is saved or it has no entry, TryGetValue leaves baseUrl null and the
             // view model is built with null.
-            ReleaseURLs.TryGetValue(Preferences.Get("state", ""), out BaseUrl);
+            ReleaseURLs.TryGetValue(Preferences.Get("state", ""), out baseUrl);
 
-            BindingContext = new HybridViewModel(Navigation, HybridView, BaseUrl);
+            BindingContext = new HybridViewModel(Navigation, HybridView, baseUrl);
         }
 
         protected override bool OnBackButtonPressed()

@@ -65,7 +65,7 @@ namespace Rentarel.RgDigital.Mobile.Util.Crypto
 
         public static ulong GetTimeCounter(DateTime dateTime, uint duration)
         {
-            if (dateTime < DateTime.UnixEpoch) throw new ArgumentException($"{nameof(dateTime)} não deve ser anterior a {DateTime.UnixEpoch.ToString("dd/MM/yyyy")}");
+            if (dateTime < DateTime.UnixEpoch) throw new ArgumentException($"{nameof(dateTime)} não deve ser anterior a {DateTime.UnixEpoch.ToString(DateTimeExtensions.DefaultDateFormat)}");
             var elapsedUnixSeconds = Convert.ToUInt64(dateTime.ElapsedUnixSeconds());
             return elapsedUnixSeconds / duration;
         }
