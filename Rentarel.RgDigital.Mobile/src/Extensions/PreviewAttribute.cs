@@ -50,7 +50,7 @@ namespace Rentarel.RgDigital.Mobile.Extensions
         public float Height { get; private set; }
 
         /// <summary>
-        /// Graus que o campo deverﬡ estar rotacionado
+        /// Graus que o campo deverá estar rotacionado
         /// </summary>
         public int Rotation { get; set; }
 
@@ -60,12 +60,12 @@ namespace Rentarel.RgDigital.Mobile.Extensions
         public PreviewColor Color { get; private set; }
 
         /// <summary>
-        /// Posição (Vertical ou Horizintal)
+        /// Posição (Vertical ou Horizontal)
         /// </summary>
         public PreviewPosition Position { get; private set; }
 
         /// <summary>
-        /// Onde o campo deverﬡ ser alinhado (Esquerda, Direita ou Centro)
+        /// Onde o campo deverá ser alinhado (Esquerda, Direita ou Centro)
         /// </summary>
         public PreviewAlign Align { get; private set; }
 

@@ -1,7 +1,7 @@
 namespace Rentarel.RgDigital.Mobile.Extensions
 {
     /// <summary>
-    /// Prenview Alinhamento
+    /// Preview Alinhamento
     /// </summary>
     public enum PreviewAlign
     {
@@ -35,7 +35,7 @@ namespace Rentarel.RgDigital.Mobile.Extensions
     }
 
     /// <summary>
-    /// Preview Size Mode (mĚ©todo de ediÁ„o das medidas)
+    /// Preview Size Mode (método de edição das medidas)
     /// </summary>
     public enum PreviewSizeMode
     {

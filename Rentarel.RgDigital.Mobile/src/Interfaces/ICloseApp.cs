@@ -1,7 +1,7 @@
 namespace Rentarel.RgDigital.Mobile.Interfaces
 {
     /// <summary>
-    /// Fechar o App usando o cádigo funcional do Android
+    /// Fechar o App usando o código funcional do Android
     /// </summary>
     public interface ICloseApp
     {
